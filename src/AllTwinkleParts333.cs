@@ -1,0 +1,9 @@
+using UnityEngine;
+using System;
+using Vectrosity;
+
+[Serializable]
+public class AllTwinkleParts333 {
+	public GameObject[] TwinkleParts;
+	public float WaitTime;
+}
