@@ -106,7 +106,7 @@ public class InnerEffect : MonoBehaviour {
 	IEnumerator TweinkeWait(WayPointSpot Wsp, float Wtime)
 	{
 		yield return new WaitForSeconds(Wtime);
-		StartCoroutine(TwinkleEffect(Wsp));
+		StartCoroutine("TwinkleEffect", Wsp);
 	}
 	
 	IEnumerator TwinkleEffect(WayPointSpot Wsp)
@@ -120,7 +120,7 @@ public class InnerEffect : MonoBehaviour {
 		}
 		yield return null;
 	
-		StartCoroutine(TwinkleEffect(Wsp));
+		StartCoroutine("TwinkleEffect", Wsp);
 	}
 	
 	
@@ -143,8 +143,6 @@ public class InnerEffect : MonoBehaviour {
 	
 	public IEnumerator StopTwinkle()
 	{
-		// StopCoroutine by name only stops coroutines that were started by name; the twinkle loops
-		// here are started from IEnumerator values.
 		StopCoroutine("TwinkleEffect");
 		StopCoroutine("TwinkleOff");
 		yield return null;

@@ -16,6 +16,7 @@ public class LoadingScene : MonoBehaviour
 
 	private void ResizeImage()
 	{
+		this.transform.localScale = new Vector3(Screen.width, Screen.height, this.transform.localScale.z);
 	}
 
 	private void Start()

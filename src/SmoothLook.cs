@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Faces the target every frame; LookingTarget, the damped variant, is not called from here.
+/// Faces the target every frame: with smooth set through LookingTarget's damped turn, else at once.
 /// </summary>
 public class SmoothLook : MonoBehaviour {
 	public Transform target;
@@ -20,7 +20,9 @@ public class SmoothLook : MonoBehaviour {
 
 	void LateUpdate ()
 	{	
-		if (target) {
+		if (smooth) {
+			LookingTarget ();
+		} else if (target) {
 			transform.LookAt (target);
 		}
 	}

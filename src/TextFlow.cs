@@ -19,6 +19,8 @@ public class TextFlow : MonoBehaviour {
 
 	public GameObject[] LeftObjs;
 
+	public GameObject TextScrVert; // the vertical text scroll view: the auto-scroll runs only while it is shown
+
 	public static GameObject[] tempObjs;
 
 	public int FlowSpeed = 40;
