@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A topic (Select12pm) with its popup of text panels, and a meridian flow: InnerEffect parts on
+/// TrailLines started by a WaypointMove on the topic's line.
+/// </summary>
+public class FlowTests : Host
+{
+	readonly Select12pm topic;
+	readonly PopupControl popup;
+	readonly GameObject line;
+
+	public FlowTests()
+	{
+		var popupObj = Obj("ContentPopup");
+		popup = popupObj.AddComponent<PopupControl>();
+		var btn = Obj("12pm_Btn", null, "R_SubTab");
+		topic = btn.AddComponent<Select12pm>();
+		topic.TextKor = new TextAsset("k0$k1$k2");
+		topic.TextEng = new TextAsset("e0$e1$e2");
+		topic.TextOrigin = new TextAsset("o0$o1$o2");
+		UILabel[] labels = new[] { "Kor", "Eng", "Origin" }.SelectMany(n =>
+		{
+			var panel = Obj(n + "Panel", popupObj);
+			panel.AddComponent<UIPanel>();
+			return new[] { Label(n + "Black", panel), Label(n + "Red", panel) };
+		}).ToArray();
+		topic.KorBlack = labels[0]; topic.KorRed = labels[1];
+		topic.EngBlack = labels[2]; topic.EngRed = labels[3];
+		topic.OriginBlack = labels[4]; topic.OriginRed = labels[5];
+		topic.Subtitle1 = Sprite("Subtitle1", null).gameObject;
+		topic.Subtitle2 = Sprite("Subtitle2", null).gameObject;
+		topic.SubtitleName = "_lung_";
+		line = Obj("Line_12pm", null, "12pm");
+		line.SetActive(false);
+		topic.line = line;
+	}
+
+	/// <summary>A flow part on a TrailLine of count points "0".."count-1", a step of 10 apart.</summary>
+	InnerEffect Part(string name, int count, params WayPointSpot[] spots)
+	{
+		var trail = Obj(name + "_Trail", line);
+		for (int i = 0; i < count; i++)
+			Obj(i.ToString(), trail).transform.localPosition = new Vector3(i * 10, 0, 0);
+		var marker = Obj(name, line);
+		marker.AddComponent<TrailRenderer>();
+		var part = marker.AddComponent<InnerEffect>();
+		part.TrailLine = trail.transform;
+		part.SelectBtn = topic;
+		part.WPspot = spots;
+		return part;
+	}
+
+	WaypointMove Flow(params InnerEffect[] parts)
+	{
+		var manager = Obj("Flow", line);
+		foreach (var p in parts) p.TweenManager = manager;
+		var flow = manager.AddComponent<WaypointMove>();
+		flow.TweenParts = parts;
+		return flow;
+	}
+
+	static WayPointSpot Spot(int no, string text) { return new WayPointSpot { WayPointSpotNo = no, TextNo = text }; }
+
+	[Fact]
+	public void FlowAppendsTheTextPiecesInOrderAsTheMarkerPassesTheWaypoints()
+	{
+		var part = Part("Part1", 5, Spot(1, "1"), Spot(2, "2"), Spot(4, "3"));
+		part.StartPart = true;
+		Flow(part);
+		Play();
+		topic.Set12pm();
+		var seen = new List<string>();
+		for (int frame = 0; frame < 40; frame++)
+		{
+			if (seen.LastOrDefault() != topic.EngRed.text)
+				seen.Add(topic.EngRed.text);
+			EngineLoop.Step();
+		}
+		Assert.Equal(new[] { "", "e0", "e0e1", "e0e1e2" }, seen);
+		Assert.Equal("k0k1k2", topic.KorRed.text);
+		Assert.Equal("o0o1o2", topic.OriginRed.text);
+		Assert.Equal(20f, part.transform.position.x);
+		Assert.False(part.GetComponent<TrailRenderer>().enabled);
+		Assert.Equal(new Vector3(-548, -640, 0), topic.KorRed.transform.parent.localPosition);
+	}
+}
