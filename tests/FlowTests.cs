@@ -87,4 +87,82 @@ public class FlowTests : Host
 		Assert.False(part.GetComponent<TrailRenderer>().enabled);
 		Assert.Equal(new Vector3(-548, -640, 0), topic.KorRed.transform.parent.localPosition);
 	}
+
+	[Fact]
+	public void PartsChainThroughWaypointMoveAndPanelsSpringUpByTheTextOverflow()
+	{
+		var first = Part("PartA", 3, Spot(0, "sub"), Spot(1, "1"));
+		var second = Part("PartB", 3, Spot(1, "2"));
+		(first.StartPart, first.delaytime) = (true, 2);
+		second.gameObject.SetActive(false);
+		Flow(first, second);
+		(topic.EngRed.height, topic.OriginRed.height) = (400, 200);
+		Play();
+		topic.Set12pm();
+		Assert.Equal("", topic.EngRed.text);
+		EngineLoop.Step(60);
+		Assert.Equal(("e0", "o0"), (topic.EngRed.text, topic.OriginRed.text));
+		Assert.Equal(-540f, topic.KorRed.transform.parent.localPosition.y, 2);
+		Assert.Equal(new Vector3(270, -640, 0), topic.OriginRed.transform.parent.localPosition);
+
+		popup.FullSize = true;
+		(topic.EngRed.height, topic.OriginRed.height) = (400, 900);
+		EngineLoop.Step(100);
+		Assert.True(second.gameObject.activeSelf);
+		Assert.Equal(("e0e1", "o0o1"), (topic.EngRed.text, topic.OriginRed.text));
+		Assert.Equal(-640f, topic.KorRed.transform.parent.localPosition.y, 2);
+		Assert.Equal(-490f, topic.OriginRed.transform.parent.localPosition.y, 2);
+	}
+
+	[Fact]
+	public void WaypointEffectsTwinkleAndSwingOrgansStopTwinkleStopsAndAnEnteredPointBlinks()
+	{
+		var twinkle = Obj("Twinkle");
+		Material rim = Mats(twinkle, 1)[0];
+		var organ = Obj("Organ");
+		Material[] organMats = Mats(organ, 2);
+		organ.AddComponent<BodyColorSet>();
+		var spot = Spot(1, "sub");
+		(spot.ShaderChangeCheck, spot.WaitTime, spot.TwinkleParts) = (true, 0.1f, new[] { twinkle });
+		(spot.OrgansCheck, spot.TwOrgans) = (true, new TwinkleOrgans { OrgansParts = new[] { organ }, No = new[] { 1 } });
+		var part = Part("Part", 12, spot);
+		part.gameObject.layer = 5;
+		Flow(part);
+		Play();
+		topic.Set12pm();
+		EngineLoop.Step(2);
+		Assert.True(part.GetComponent<TrailRenderer>().enabled);
+		Assert.InRange(organMats[1].color.a, 0.23f, 0.63f);
+		Assert.Equal(0.5f, organMats[1].color.g);
+		EngineLoop.Step(20);
+		Assert.Equal(("Point", Color.white), (twinkle.tag, rim.GetColor("_RimColor")));
+		float power = rim.GetFloat("_RimPower");
+		EngineLoop.Step();
+		Assert.NotEqual(power, rim.GetFloat("_RimPower"));
+		Assert.Equal(0, part.gameObject.layer);
+		Assert.False(part.GetComponent<TrailRenderer>().enabled);
+
+		part.gameObject.SendMessage("StopTwinkle");
+		EngineLoop.Step();
+		power = rim.GetFloat("_RimPower");
+		EngineLoop.Step(5);
+		Assert.Equal(power, rim.GetFloat("_RimPower"));
+
+		var point = Obj("Point");
+		Material pointRim = Mats(point, 1)[0];
+		part.gameObject.SendMessage("OnTriggerEnter", point.AddComponent<BoxCollider>());
+		EngineLoop.Step(45);
+		Assert.Equal("Untagged", point.tag);
+		EngineLoop.Step(10);
+		Assert.Equal(("Point", Color.white), (point.tag, pointRim.GetColor("_RimColor")));
+
+		(part.speed, part.currentWaypoint) = (1, 2);
+		part.tween();
+		EngineLoop.Step(10);
+		Assert.InRange(part.transform.position.x, 21f, 89f);
+		part.gameObject.SetActive(false);
+		part.gameObject.SetActive(true);
+		EngineLoop.Step(60);
+		Assert.Equal((Vector3.zero, 0), (part.transform.position, part.currentWaypoint));
+	}
 }
