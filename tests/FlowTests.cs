@@ -165,4 +165,57 @@ public class FlowTests : Host
 		EngineLoop.Step(60);
 		Assert.Equal((Vector3.zero, 0), (part.transform.position, part.currentWaypoint));
 	}
+
+	[Fact]
+	public void Set12pmHidesOtherTopicsShowsThisOneAndLoadsItsTexts()
+	{
+		var others = new[] { "12pm", "12dm", "8ex", "TextContent", "OriginTextPanel" }.Select(t => Obj("Other" + t, null, t)).ToArray();
+		var multi = Obj("Multi", null, "MultiBtn");
+		Label("Label", multi).color = Color.white;
+		Obj("On", multi);
+		var lit = Obj("Lit", null, "Point");
+		Material litRim = Mats(lit, 1)[0];
+		var old1 = Obj("OldPoint1");
+		var old2 = Obj("OldPoint2");
+		Material rim1 = Mats(Obj("Rim", Obj("Group", old1)), 1)[0], rim2 = Mats(Obj("Rim", Obj("Group", old2)), 1)[0];
+		var tab2 = Obj("Tab2", null, "R_SubTab").AddComponent<Select12pm>();
+		topic.ContentPopup = Sprite("Frame", null).gameObject;
+		(topic.AllBack, topic.ContentUI, topic.OriginContentUI) = (Obj("AllBack"), Obj("ContentUI"), Obj("OriginUI"));
+		var colliders = new[] { topic.AllBack, topic.ContentUI, topic.OriginContentUI }.Select(g => g.AddComponent<BoxCollider>()).ToArray();
+		topic.point = Obj("Point");
+		topic.ExPoint = Obj("ExPoint");
+		topic.TextContent = Obj("Text");
+		var row = Obj("Line01", topic.TextContent);
+		var fullLink = Obj("FullLink");
+		foreach (var g in new[] { topic.ContentUI, topic.OriginContentUI, topic.point, topic.ExPoint, topic.TextContent }) g.SetActive(false);
+		Play();
+		(Select12pm.ActivePoint1, Select12pm.ActivePoint2) = (old1, old2);
+		foreach (var m in new[] { litRim, rim1, rim2 }) m.SetColor("_RimColor", Color.white);
+		foreach (var c in colliders) c.enabled = false;
+		(tab2.BtnOn, topic.TextNo, topic.EngRed.text) = (true, 2, "old");
+		topic.ContentPopup.GetComponent<UISprite>().color = Color.clear;
+
+		topic.Set12pm();
+		Assert.All(others, o => Assert.False(o.activeSelf));
+		Assert.Equal((Color.black, false), (multi.transform.Find("Label").GetComponent<UILabel>().color, multi.transform.Find("On").gameObject.activeSelf));
+		Assert.Equal(("Untagged", Color.black, Color.black, Color.black), (lit.tag, litRim.GetColor("_RimColor"), rim1.GetColor("_RimColor"), rim2.GetColor("_RimColor")));
+		Assert.Equal((true, false), (old1.activeSelf, old2.activeSelf));
+		Assert.Equal((true, false), (topic.BtnOn, tab2.BtnOn));
+		Assert.Equal(Color.white, topic.ContentPopup.GetComponent<UISprite>().color);
+		Assert.All(colliders, c => Assert.True(c.enabled));
+		Assert.True(topic.ContentUI.activeSelf && topic.OriginContentUI.activeSelf && line.activeSelf && topic.point.activeSelf && topic.ExPoint.activeSelf);
+		Assert.Equal((topic.point, topic.ExPoint), (Select12pm.ActivePoint1, Select12pm.ActivePoint2));
+		Assert.Equal(("title1_lung_eng", "title2_lung_eng"), (topic.Subtitle1.GetComponent<UISprite>().spriteName, topic.Subtitle2.GetComponent<UISprite>().spriteName));
+		Assert.Equal((true, false), (topic.TextContent.activeSelf, row.activeSelf));
+		Assert.Equal(("k0k1k2", "e0e1e2", "o0o1o2", ""), (topic.KorBlack.text, topic.EngBlack.text, topic.OriginBlack.text, topic.EngRed.text));
+		Assert.Equal((0, false), (topic.TextNo, fullLink.activeSelf));
+		EngineLoop.Step(60);
+		Assert.Equal(new Vector3(-548, -689, 0), topic.EngBlack.transform.parent.localPosition);
+		Assert.Equal(new Vector3(270, -689, 0), topic.OriginBlack.transform.parent.localPosition);
+
+		topic.BtnPanelOff();
+		Assert.False(topic.point.activeSelf);
+		topic.BtnPanelOn();
+		Assert.True(topic.point.activeSelf);
+	}
 }
