@@ -23,6 +23,8 @@ public abstract class Host
 		TextFlow.CurrentTextObj = null;
 		StatusTextEffect.DoNotTextEffect = false;
 		PopupControl.DoNotScroll = false;
+		PopupControl.BrDefaultValue = -1023.969f;
+		TextFlow.ScrollPosY = -146.1f;
 		Select12pm.ActivePoint1 = Select12pm.ActivePoint2 = null;
 		R_SideMenuTab.PreviousMenuTab = null;
 		AlphaControl.R_CurObjs = AlphaControl.L_CurObjs = null;
@@ -69,6 +71,18 @@ public abstract class Host
 		(go.GetComponent<Renderer>() ?? go.AddComponent<Renderer>()).materials = mats;
 		return mats;
 	}
+
+	/// <summary>A slider with its value label, and the handler script on the slider itself.</summary>
+	protected T Slider<T>(string name, float value = 0) where T : MonoBehaviour, new()
+	{
+		var slider = Obj(name);
+		slider.AddComponent<UISlider>().value = value;
+		Label("Label", slider);
+		slider.AddComponent<T>();
+		return slider.GetComponent<T>();
+	}
+
+	protected static string Text(Component c) { return c.transform.Find("Label").GetComponent<UILabel>().text; }
 
 	protected static void Near(float expected, float actual, float tolerance = 0.01f)
 	{
