@@ -13,21 +13,15 @@ namespace Vectrosity
 	/// </summary>
 	public class VectorLine
 	{
-		public string name;
 		public Vector2[] points2;
 		readonly Color[] colors;
-		public Material material;
-		public float lineWidth;
 		public int minDrawIndex;
 		public int maxDrawIndex;
 
 		public VectorLine(string name, Vector2[] points, Color[] colors, Material material, float width, LineType lineType, Joins joins)
 		{
-			this.name = name;
 			points2 = points;
 			this.colors = (Color[])colors.Clone();
-			this.material = material;
-			lineWidth = width;
 		}
 
 		public void SetColor(Color color, int index) { colors[index] = color; }

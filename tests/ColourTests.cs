@@ -115,14 +115,12 @@ public class ColourTests : Host
 		Material[] skin = Mats(fade.Parts[0], 2), muscle = Mats(fade.Parts[1], 1);
 		fade.fadeSpeed = 0.25f;
 		Play();
-		var log = new System.IO.StringWriter();
-		System.Console.SetOut(log);
 		GUI.Press("FADE OUT");
-		var alphas = Enumerable.Range(0, 9).Select(f => { EngineLoop.Step(); return (skin[1].color.a, muscle[0].color.a); }).ToArray();
-		System.Console.SetOut(new System.IO.StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
+		(float, float)[] alphas = null;
+		string log = Logged(() => alphas = Enumerable.Range(0, 9).Select(f => { EngineLoop.Step(); return (skin[1].color.a, muscle[0].color.a); }).ToArray());
 		Assert.Equal(new[] { 0.75f, 0.5f, 0.25f, 0, 0, 0, 0, 0, 0 }, alphas.Select(a => a.Item1));
 		Assert.Equal(new[] { 1, 1, 1, 1, 0.75f, 0.5f, 0.25f, 0, 0 }, alphas.Select(a => a.Item2));
 		Assert.Same(Shader.Find("Transparent/Diffuse"), muscle[0].shader);
-		Assert.Equal("END", log.ToString().Trim());
+		Assert.Equal("END", log);
 	}
 }

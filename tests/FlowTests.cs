@@ -100,6 +100,7 @@ public class FlowTests : Host
 		Play();
 		topic.Set12pm();
 		Assert.Equal("", topic.EngRed.text);
+		(topic.EngRed.text, topic.TextNo) = ("stale", 2);
 		EngineLoop.Step(60);
 		Assert.Equal(("e0", "o0"), (topic.EngRed.text, topic.OriginRed.text));
 		Assert.Equal(-540f, topic.KorRed.transform.parent.localPosition.y, 2);

@@ -84,6 +84,16 @@ public abstract class Host
 
 	protected static string Text(Component c) { return c.transform.Find("Label").GetComponent<UILabel>().text; }
 
+	/// <summary>What the action writes to the log.</summary>
+	protected static string Logged(Action action)
+	{
+		var log = new System.IO.StringWriter();
+		Console.SetOut(log);
+		action();
+		Console.SetOut(new System.IO.StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+		return log.ToString().Trim();
+	}
+
 	protected static void Near(float expected, float actual, float tolerance = 0.01f)
 	{
 		Assert.True(Math.Abs(expected - actual) <= tolerance, "expected " + expected + ", got " + actual);

@@ -153,10 +153,6 @@ public class ScreenTests : Host
 		var bar = Obj("ScrollBar");
 		bar.AddComponent<CameraScrollBar>();
 		Play();
-		var log = new System.IO.StringWriter();
-		System.Console.SetOut(log);
-		bar.SendMessage("OnDrag");
-		System.Console.SetOut(new System.IO.StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
-		Assert.Equal("70 : -30", log.ToString().Trim());
+		Assert.Equal("70 : -30", Logged(() => bar.SendMessage("OnDrag")));
 	}
 }

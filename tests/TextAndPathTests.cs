@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -121,10 +120,7 @@ public class TextAndPathTests : Host
 		Assert.Equal(new[] { 0f, 10, 20, 30, 40 }, Changes(frames.Select(f => f.tx)));
 		Assert.Equal(1, padded.currentWaypoint);
 
-		var log = new StringWriter();
-		Console.SetOut(log);
-		Obj("Part").AddComponent<TweenPathPart>().tween();
-		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
-		Assert.NotEmpty(log.ToString());
+		var part = Obj("Part").AddComponent<TweenPathPart>();
+		Assert.NotEmpty(Logged(part.tween));
 	}
 }

@@ -52,10 +52,7 @@ namespace UnityEngine
 		public static int height { get; set; } = 768;
 	}
 
-	public class AsyncOperation
-	{
-		public bool isDone { get { return false; } }
-	}
+	public class AsyncOperation { }
 
 	/// <summary>
 	/// Each call records what was asked; nothing quits, opens or loads.

@@ -41,7 +41,7 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material[] materials = { new Material(Shader.Find("Diffuse")) };
-		public Material material { get { return materials[0]; } set { materials[0] = value; } }
+		public Material material { get { return materials[0]; } }
 	}
 
 	public class TrailRenderer : Renderer { }
@@ -98,7 +98,7 @@ namespace UnityEngine
 				{
 					best = d;
 					found = true;
-					hit = new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d };
+					hit = new RaycastHit { collider = c };
 				}
 			}
 			return found;
