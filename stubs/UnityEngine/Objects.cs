@@ -59,7 +59,7 @@ namespace UnityEngine
 		{
 			if (value == active) return;
 			bool was = activeInHierarchy;
-			if (!value)
+			if (!value && was)
 				foreach (var mb in Behaviours(true)) mb.Deactivate();
 			active = value;
 			if (value && !was && activeInHierarchy)
