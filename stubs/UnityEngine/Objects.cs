@@ -80,13 +80,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value)
 		{
-			foreach (var mb in Behaviours(false))
-			{
-				MethodInfo m = MonoBehaviour.Method(mb.GetType(), methodName);
-				if (m == null) continue;
-				object result = m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { value } : null);
-				if (result is IEnumerator routine) mb.StartCoroutine(routine);
-			}
+			foreach (var mb in Behaviours(false)) mb.Call(methodName, value);
 		}
 
 		public static GameObject Find(string name) { return All.FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
@@ -141,7 +135,7 @@ namespace UnityEngine
 		internal bool awoken, started;
 		static readonly Dictionary<(System.Type, string), MethodInfo> methods = new Dictionary<(System.Type, string), MethodInfo>();
 
-		internal static MethodInfo Method(System.Type type, string name)
+		static MethodInfo Method(System.Type type, string name)
 		{
 			if (!methods.TryGetValue((type, name), out MethodInfo m))
 			{
@@ -153,12 +147,17 @@ namespace UnityEngine
 			return m;
 		}
 
-		// Calls a message the host sends (Awake, Start, Update, ...); one that returns IEnumerator runs as a coroutine.
-		internal void Call(string message)
+		// Calls this behaviour's method of that name, if it has one, with the value if it takes one.
+		object Invoke(string methodName, object value)
 		{
-			MethodInfo m = Method(GetType(), message);
-			if (m == null || m.GetParameters().Length > 0) return;
-			if (m.Invoke(this, null) is IEnumerator routine) StartCoroutine(routine);
+			MethodInfo m = Method(GetType(), methodName);
+			return m?.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
+		}
+
+		// Calls a message (Awake, Start, Update, a SendMessage, ...); one that returns IEnumerator runs as a coroutine.
+		internal void Call(string message, object value = null)
+		{
+			if (Invoke(message, value) is IEnumerator routine) StartCoroutine(routine);
 		}
 
 		internal void Activate()
@@ -177,9 +176,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
-			MethodInfo m = Method(GetType(), methodName);
-			var routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
-			return Coroutine.Start(this, routine, methodName);
+			return Coroutine.Start(this, (IEnumerator)Invoke(methodName, value), methodName);
 		}
 
 		// Stops only the coroutines started by that name, as Unity does.
