@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
 /// The flow's tween manager: holds the flow's InnerEffect parts in order and starts them one by
@@ -17,11 +18,18 @@ public class WaypointMove : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Shown with the topic's line, so the flow starts again from its first part.
+	/// Shown with the topic's line, so the flow starts again from its first part, one frame later:
+	/// the topic resets its texts and every part runs its Awake first.
 	/// </summary>
 	void OnEnable()
 	{
 		CurrentTweenPartNum = 0;
+		StartCoroutine(FirstTweenStart());
+	}
+
+	IEnumerator FirstTweenStart()
+	{
+		yield return null;
 		TweenStart();
 	}
 

@@ -68,7 +68,7 @@ public class FlowTests : Host
 	[Fact]
 	public void FlowAppendsTheTextPiecesInOrderAsTheMarkerPassesTheWaypoints()
 	{
-		var part = Part("Part1", 5, Spot(1, "1"), Spot(2, "2"), Spot(4, "3"));
+		var part = Part("Part1", 5, Spot(0, "1"), Spot(2, "2"), Spot(4, "3"));
 		part.StartPart = true;
 		Flow(part);
 		Play();
