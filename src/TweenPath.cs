@@ -58,7 +58,7 @@ public class TweenPath : MonoBehaviour {
 		
 		if(currentWaypoint == 0)
 		{
-			pointmat2.layer = 0;
+			pointmat5.layer = 0;
 		}
 
 		// Each PointN index moves layer 9 from one marker to the next; all five pointmat objects

@@ -111,9 +111,10 @@ public class TextAndPathTests : Host
 		var frames = Enumerable.Range(0, 90).Select(f =>
 		{
 			EngineLoop.Step();
-			return (lit: Array.FindIndex(mats, m => m.layer == 9), x: marker.transform.position.x, trail: test.GetComponent<TrailRenderer>().enabled, tx: test.transform.position.x);
+			return (lit: Array.FindIndex(mats, m => m.layer == 9), fifth: mats[4].layer, x: marker.transform.position.x, trail: test.GetComponent<TrailRenderer>().enabled, tx: test.transform.position.x);
 		}).ToArray();
-		Assert.Equal(new[] { 0, 1, 2, 3, 4, 1 }, Changes(frames.Select(f => f.lit)).Take(6));
+		Assert.Equal(new[] { 0, 1, 2, 3, 4, -1, 1 }, Changes(frames.Select(f => f.lit)).Take(7));
+		Assert.Equal(new[] { 0, 9, 0 }, Changes(frames.Select(f => f.fifth)).Take(3));
 		Assert.Equal(new[] { 0f, 10, 20, 30, 40, 0, 10 }, Changes(frames.Select(f => f.x)).Take(7));
 		Assert.Equal("000123444", string.Concat(padded.path.Select(p => p.name)));
 		Assert.Equal(new[] { false, true, false }, Changes(frames.Select(f => f.trail)));
