@@ -92,14 +92,15 @@ public static class NGUIMath
 		return 0;
 	}
 
-	// The world bounds of the shown widgets under the transform, each a width x height rect at its position.
+	// The world bounds of the shown widgets under the transform, each a width x height rect at its
+	// position, scaled by its transform's world scale.
 	public static Bounds CalculateAbsoluteWidgetBounds(Transform trans)
 	{
 		UIWidget[] widgets = trans.GetComponentsInChildren<UIWidget>();
 		if (widgets.Length == 0) return new Bounds(trans.position, Vector3.zero);
-		var b = new Bounds(widgets[0].transform.position, new Vector3(widgets[0].width, widgets[0].height, 0));
+		var b = new Bounds(widgets[0].transform.position, Vector3.zero);
 		foreach (UIWidget w in widgets)
-			b.Encapsulate(new Bounds(w.transform.position, new Vector3(w.width, w.height, 0)));
+			b.Encapsulate(new Bounds(w.transform.position, Vector3.Scale(w.transform.WorldScale, new Vector3(w.width, w.height, 0))));
 		return b;
 	}
 }

@@ -147,12 +147,13 @@ public class ScreenTests : Host
 		foreach (var c in cameras) c.AddComponent<Camera>();
 		cameras[4].transform.position = new Vector3(0, -30, 0);
 		var root = Obj("Content");
+		root.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 		cameras[4].AddComponent<UIDraggableCamera>().rootForBounds = root.transform;
 		Label("Line1", root).height = 20;
 		Label("Line2", root).transform.localPosition = new Vector3(0, -50, 0);
 		var bar = Obj("ScrollBar");
 		bar.AddComponent<CameraScrollBar>();
 		Play();
-		Assert.Equal("70 : -30", Logged(() => bar.SendMessage("OnDrag")));
+		Assert.Equal("35 : -30", Logged(() => bar.SendMessage("OnDrag")));
 	}
 }

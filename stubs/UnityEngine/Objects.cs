@@ -261,7 +261,7 @@ namespace UnityEngine
 		public Transform GetChild(int index) { return children[index]; }
 		public Transform Find(string childName) { return children.FirstOrDefault(c => c.name == childName); }
 
-		Vector3 WorldScale { get { return parent == null ? localScale : Vector3.Scale(parent.WorldScale, localScale); } }
+		internal Vector3 WorldScale { get { return parent == null ? localScale : Vector3.Scale(parent.WorldScale, localScale); } }
 
 		public Vector3 position
 		{
