@@ -209,8 +209,8 @@ public class DrawLine : MonoBehaviour
         // The line is rebuilt, which sets all segment colours back to lineColors, and the stroke
         // counters are reset to empty.
         VectorLine.Destroy(ref line);
-        DefalutDrawSetting();
         lineIndex = 0;
+        DefalutDrawSetting();
         DrewLineIndex = lineIndex;
         HistoryIndex = DrewLineIndex;
     }

@@ -68,6 +68,12 @@ public class ScreenTests : Host
 		Stroke(100, 120);
 		draw.ResetLine();
 		Assert.Equal((0, 0, Color.clear), (draw.lineIndex, draw.DrewLineIndex, DrawLine.line.GetColor(2)));
+		Stroke(120);
+		draw.LineColorSetRed();
+		Stroke(100, 110, 130);
+		Assert.Equal(Color.red, DrawLine.line.GetColor(1));
+		draw.UndoDrawLine();
+		Assert.Equal(new[] { Color.clear, Color.clear, Color.clear }, Colors().Take(3));
 		Stroke(100, 120);
 		draw.gameObject.SetActive(false);
 		Assert.Equal((0, "button_pen"), (draw.lineIndex, draw.PenBtn.transform.Find("Background").GetComponent<UISprite>().spriteName));
