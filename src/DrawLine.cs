@@ -72,7 +72,8 @@ public class DrawLine : MonoBehaviour
         DrewLineSection = new int[maxPoints]; //선위치로 나눌 배열
         DrewLineSection[0] = 0; //초기값 0
 
-        // lineIndex is 0 here on a fresh start, so nothing is drawn until points are added.
+        // lineIndex is 0 here on a fresh start and after ResetLine, so nothing is drawn until
+        // points are added.
         line.maxDrawIndex = lineIndex;
     }
 
@@ -153,10 +154,10 @@ public class DrawLine : MonoBehaviour
             }
         }
 
-        if (Input.GetMouseButtonUp(0))
+        // Only a release that ends newly drawn points is handled; the first release on a fresh
+        // line writes entry 0 but does not open a new stroke.
+        if (Input.GetMouseButtonUp(0) && !StopDraw)
         {
-            // A release with no points drawn still writes the section entry, but does not open a
-            // new stroke.
             if (lineIndex > 0)
             {
                 DrewLineIndex++;
@@ -207,10 +208,12 @@ public class DrawLine : MonoBehaviour
     public void ResetLine()
     {
         // The line is rebuilt, which sets all segment colours back to lineColors, and the stroke
-        // counters are reset to empty.
+        // counters are reset to empty; segments from 1 on then take the chosen colour again.
         VectorLine.Destroy(ref line);
         lineIndex = 0;
         DefalutDrawSetting();
+        for (int i = 1; i < lineColors.Length; i++)
+            line.SetColor(ColorInfo.GetComponent<UISprite>().color, i);
         DrewLineIndex = lineIndex;
         HistoryIndex = DrewLineIndex;
     }
@@ -255,7 +258,7 @@ public class DrawLine : MonoBehaviour
         // Nothing has been drawn yet, so colouring starts at segment 1.
         if (lineIndex == 0)
             line.maxDrawIndex = 1;
-        for (int i = line.maxDrawIndex; i < lineColors.Length - 1; i++)
+        for (int i = line.maxDrawIndex; i < lineColors.Length; i++)
         {
             line.SetColor(Color.red, i);
         }
@@ -269,7 +272,7 @@ public class DrawLine : MonoBehaviour
 
         if (lineIndex == 0)
             line.maxDrawIndex = 1;
-        for (int i = line.maxDrawIndex; i < lineColors.Length - 1; i++)
+        for (int i = line.maxDrawIndex; i < lineColors.Length; i++)
         {
             line.SetColor(Color.green, i);
         }
@@ -283,7 +286,7 @@ public class DrawLine : MonoBehaviour
 
         if (lineIndex == 0)
             line.maxDrawIndex = 1;
-        for (int i = line.maxDrawIndex; i < lineColors.Length - 1; i++)
+        for (int i = line.maxDrawIndex; i < lineColors.Length; i++)
         {
             line.SetColor(Color.blue, i);
         }
@@ -297,7 +300,7 @@ public class DrawLine : MonoBehaviour
 
         if (lineIndex == 0)
             line.maxDrawIndex = 1;
-        for (int i = line.maxDrawIndex; i < lineColors.Length - 1; i++)
+        for (int i = line.maxDrawIndex; i < lineColors.Length; i++)
         {
             line.SetColor(Color.yellow, i);
         }
@@ -311,7 +314,7 @@ public class DrawLine : MonoBehaviour
 
         if (lineIndex == 0)
             line.maxDrawIndex = 1;
-        for (int i = line.maxDrawIndex; i < lineColors.Length - 1; i++)
+        for (int i = line.maxDrawIndex; i < lineColors.Length; i++)
         {
             line.SetColor(new Color(1, 0, 1), i);
         }
@@ -325,7 +328,7 @@ public class DrawLine : MonoBehaviour
 
         if (lineIndex == 0)
             line.maxDrawIndex = 1;
-        for (int i = line.maxDrawIndex; i < lineColors.Length - 1; i++)
+        for (int i = line.maxDrawIndex; i < lineColors.Length; i++)
         {
             line.SetColor(Color.black, i);
         }
@@ -339,7 +342,7 @@ public class DrawLine : MonoBehaviour
 
         if (lineIndex == 0)
             line.maxDrawIndex = 1;
-        for (int i = line.maxDrawIndex; i < lineColors.Length - 1; i++)
+        for (int i = line.maxDrawIndex; i < lineColors.Length; i++)
         {
             line.SetColor(Color.white, i);
         }

@@ -28,6 +28,7 @@ public class MultiTabMenu : MonoBehaviour
 
             this.transform.Find("Label").GetComponent<UILabel>().color = Color.black;
             this.transform.Find("On").gameObject.SetActive(false);
+            SelectedCheck = false;
         }
         else
         {

@@ -25,8 +25,8 @@ public class R_SideMenuTab : MonoBehaviour {
 	public GameObject TORSO_R; 	//Character object
 	
 	/// <summary>
-	/// Filled in Start by tag search, which finds only active objects, so anything inactive then
-	/// stays out of these lists; each instance's Start overwrites them.
+	/// Filled in the first Start by tag search, which finds only active objects, so anything inactive
+	/// then stays out of these lists; a tab that starts later keeps them.
 	/// </summary>
 	public static GameObject[] Meridians;
 	public static GameObject[] InEffs;
@@ -63,11 +63,13 @@ public class R_SideMenuTab : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Runs per instance and replaces the shared arrays each time; later hide and show calls act on
-	/// whatever was active at the last Start.
+	/// Runs per instance, but only the first fills the shared arrays, so a tab first shown after the
+	/// meridians were hidden cannot drop them from the lists.
 	/// </summary>
 	void Start()
 	{
+		if(Meridians != null)
+			return;
 		Meridians = GameObject.FindGameObjectsWithTag("Meridian");
 		InEffs = GameObject.FindGameObjectsWithTag("InnerEffect");
 		Bodys = GameObject.FindGameObjectsWithTag("Body");

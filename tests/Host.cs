@@ -27,6 +27,7 @@ public abstract class Host
 		TextFlow.ScrollPosY = -146.1f;
 		Select12pm.ActivePoint1 = Select12pm.ActivePoint2 = null;
 		R_SideMenuTab.PreviousMenuTab = null;
+		R_SideMenuTab.Meridians = R_SideMenuTab.InEffs = R_SideMenuTab.Bodys = null;
 		AlphaControl.R_CurObjs = AlphaControl.L_CurObjs = null;
 		LineColorControl.CurrentLineParts = null;
 		Root = new GameObject("Root");

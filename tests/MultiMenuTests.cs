@@ -129,5 +129,9 @@ public class MultiMenuTests : Host
 
 		m1.ActiveImageChange();
 		Assert.False(meridian1.activeSelf || On(m1) || m1.SelectedCheck);
+		m2.gameObject.SetActive(false);
+		m2.gameObject.SetActive(true);
+		m2.ActiveImageChange();
+		Assert.True(meridian2.activeSelf && On(m2) && m2.SelectedCheck);
 	}
 }

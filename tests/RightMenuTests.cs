@@ -65,12 +65,17 @@ public class RightMenuTests : Host
 		var sub1 = Tab("Sub1", group, "R_SubTab");
 		var sub2 = Tab("Sub2", group, "R_SubTab");
 		sub1.SubMenu = sub2.SubMenu = true;
+		var late = Obj("LatePanel");
+		Tab("LateTab", late);
+		late.SetActive(false);
 		Play();
 		Color[] start = parts[2].GetComponent<Renderer>().materials.Select(m => m.color).ToArray();
 
 		tab1.MultiTabMenu();
 		Assert.False(meridian.activeSelf);
 		innerEffect.SetActive(false);
+		late.SetActive(true);
+		EngineLoop.Step();
 		tab1.MainTapMenu();
 		Assert.All(texts, t => Assert.False(t.activeSelf));
 		Assert.Equal(("tab01_on_eng", "tab02_off_eng"), (Bg(tab1), Bg(tab2)));

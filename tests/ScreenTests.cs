@@ -45,12 +45,14 @@ public class ScreenTests : Host
 		Assert.Equal((2, 1, 2), (draw.lineIndex, draw.DrewLineIndex, DrawLine.line.maxDrawIndex));
 		draw.LineColorSetBlue();
 		Stroke(200, 220);
+		Stroke(220);
 		Assert.Equal((4, 2), (draw.lineIndex, draw.DrewLineIndex));
 		Color[] drawn = Colors();
-		Assert.Equal(new[] { Color.clear, Color.red, Color.blue, Color.blue, Color.blue, Color.blue, Color.clear }, drawn);
+		Assert.Equal(new[] { Color.clear, Color.red, Color.blue, Color.blue, Color.blue, Color.blue, Color.blue }, drawn);
 
 		draw.UndoDrawLine();
 		Assert.Equal(new[] { Color.clear, Color.red, Color.clear, Color.clear, Color.blue }, Colors().Take(5));
+		Stroke(220);
 		draw.RedoDrawLine();
 		Assert.Equal(drawn, Colors());
 		Assert.Equal(2, draw.DrewLineIndex);
@@ -66,8 +68,9 @@ public class ScreenTests : Host
 		Stroke(300, 320, 340, 360);
 		Assert.Equal(0, draw.lineIndex);
 		Stroke(100, 120);
+		Assert.Equal(Color.blue, DrawLine.line.GetColor(1));
 		draw.ResetLine();
-		Assert.Equal((0, 0, Color.clear), (draw.lineIndex, draw.DrewLineIndex, DrawLine.line.GetColor(2)));
+		Assert.Equal((0, 0, 0), (draw.lineIndex, draw.DrewLineIndex, DrawLine.line.maxDrawIndex));
 		Stroke(120);
 		draw.LineColorSetRed();
 		Stroke(100, 110, 130);
