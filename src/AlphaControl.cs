@@ -71,9 +71,9 @@ public class AlphaControl : MonoBehaviour
     /// </summary>
     public void SetExtraColorSlider()
     {
-        // Checks the shared current object rather than this part's own, so nothing happens until
-        // some part has been fully selected.
-        if (R_CurObjs == null || !RedColorSlider)
+        // Checks the shared current object as well as this part's own, so nothing happens until
+        // some part has been fully selected, nor for a part with no right object.
+        if (R_CurObjs == null || R_Objs == null || !RedColorSlider)
             return;
 
         NameLabelObject.GetComponent<UILabel>().text = transform.Find("Label").gameObject.GetComponent<UILabel>().text;

@@ -51,6 +51,8 @@ public class InnerSetActive : MonoBehaviour {
 	{
 		if (GUI.Button(new Rect(100,100,100,100), "FADE OUT"))
 		{
+			// A press during a fade restarts the current part, so only one chain moves PartsNo on.
+			StopAllCoroutines();
 			StartCoroutine(PartSetActive(Parts[PartsNo], 1.0f));
 		}
 	}
