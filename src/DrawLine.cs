@@ -212,8 +212,9 @@ public class DrawLine : MonoBehaviour
         VectorLine.Destroy(ref line);
         lineIndex = 0;
         DefalutDrawSetting();
+        Color chosen = ColorInfo.GetComponent<UISprite>().color;
         for (int i = 1; i < lineColors.Length; i++)
-            line.SetColor(ColorInfo.GetComponent<UISprite>().color, i);
+            line.SetColor(chosen, i);
         DrewLineIndex = lineIndex;
         HistoryIndex = DrewLineIndex;
     }
