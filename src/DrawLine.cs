@@ -53,10 +53,10 @@ public class DrawLine : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        DefalutDrawSetting();
+        DefaultDrawSetting();
     }
 
-    private void DefalutDrawSetting()
+    private void DefaultDrawSetting()
     {
         linePoints = new Vector2[maxPoints];
         // A continuous line of N points has N - 1 segments, so there is one colour per segment.
@@ -211,7 +211,7 @@ public class DrawLine : MonoBehaviour
         // counters are reset to empty; segments from 1 on then take the chosen colour again.
         VectorLine.Destroy(ref line);
         lineIndex = 0;
-        DefalutDrawSetting();
+        DefaultDrawSetting();
         Color chosen = ColorInfo.GetComponent<UISprite>().color;
         for (int i = 1; i < lineColors.Length; i++)
             line.SetColor(chosen, i);

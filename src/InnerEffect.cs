@@ -103,7 +103,7 @@ public class InnerEffect : MonoBehaviour {
 		TextSyncNo = 0;
 	}
 	
-	IEnumerator TweinkeWait(WayPointSpot Wsp, float Wtime)
+	IEnumerator TwinkleWait(WayPointSpot Wsp, float Wtime)
 	{
 		yield return new WaitForSeconds(Wtime);
 		StartCoroutine("TwinkleEffect", Wsp);
@@ -173,7 +173,7 @@ public class InnerEffect : MonoBehaviour {
 			{
 				if(WPspot[TextSyncNo].ShaderChangeCheck)
 				{
-					StartCoroutine(TweinkeWait(WPspot[TextSyncNo], WPspot[TextSyncNo].WaitTime));
+					StartCoroutine(TwinkleWait(WPspot[TextSyncNo], WPspot[TextSyncNo].WaitTime));
 				}
 				if(WPspot[TextSyncNo].OrgansCheck)
 				{

@@ -226,11 +226,11 @@ public class L_SideMenu : MonoBehaviour {
 		else if(!PC_UI)
 		{
 			GameObject[] MultiBtns = GameObject.FindGameObjectsWithTag("MultiBtnImg");
-			foreach (GameObject MutiBtn in MultiBtns)
+			foreach (GameObject MultiBtn in MultiBtns)
 			{
-				string[] MbtnSprite = MutiBtn.GetComponent<UISprite>().spriteName.Split('_');
+				string[] MbtnSprite = MultiBtn.GetComponent<UISprite>().spriteName.Split('_');
 				// Multi-button sprite names need four parts before the language suffix.
-				MutiBtn.GetComponent<UISprite>().spriteName = MbtnSprite[0]+"_"+MbtnSprite[1]+"_"+MbtnSprite[2]+"_"+MbtnSprite[3]+"_"+SelectLanguage; 
+				MultiBtn.GetComponent<UISprite>().spriteName = MbtnSprite[0]+"_"+MbtnSprite[1]+"_"+MbtnSprite[2]+"_"+MbtnSprite[3]+"_"+SelectLanguage; 
 			}
 		}
 		

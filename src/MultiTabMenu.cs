@@ -230,14 +230,14 @@ public class MultiTabMenu : MonoBehaviour
         }
         else
         {
-            var TitlNameBtn = (TitleBtn.transform.Find("name").GetComponent<UISprite>().spriteName).Split('_');
+            var TitleNameBtn = (TitleBtn.transform.Find("name").GetComponent<UISprite>().spriteName).Split('_');
             var GetMultiBtn = this.transform.parent.GetComponentsInChildren<MultiTabMenu>();
             foreach (var GMB in GetMultiBtn)
             {
                 if (!GMB.SelectedCheck)
                 {
                     TitleBtn.GetComponent<UISprite>().spriteName = "M_back_off";
-                    TitleBtn.transform.Find("name").gameObject.GetComponent<UISprite>().spriteName = TitlNameBtn[0] +"_"+ TitlNameBtn[1] +"_"+TitlNameBtn[2]+ "_off_" + L_SideMenu.LanguageSet;
+                    TitleBtn.transform.Find("name").gameObject.GetComponent<UISprite>().spriteName = TitleNameBtn[0] +"_"+ TitleNameBtn[1] +"_"+TitleNameBtn[2]+ "_off_" + L_SideMenu.LanguageSet;
 
 
                     TitleBtn.GetComponent<MultiTabMenu>().SelectedCheck = false;
@@ -246,8 +246,8 @@ public class MultiTabMenu : MonoBehaviour
                 }
             }
 
-            TitleBtn.GetComponent<UISprite>().spriteName = TitlNameBtn[0] + "_" + TitlNameBtn[1] +"_"+TitlNameBtn[2]+ "_on";
-            TitleBtn.transform.Find("name").gameObject.GetComponent<UISprite>().spriteName = TitlNameBtn[0] + "_" +TitlNameBtn[1]+"_"+ TitlNameBtn[2]+ "_on_" + L_SideMenu.LanguageSet;
+            TitleBtn.GetComponent<UISprite>().spriteName = TitleNameBtn[0] + "_" + TitleNameBtn[1] +"_"+TitleNameBtn[2]+ "_on";
+            TitleBtn.transform.Find("name").gameObject.GetComponent<UISprite>().spriteName = TitleNameBtn[0] + "_" +TitleNameBtn[1]+"_"+ TitleNameBtn[2]+ "_on_" + L_SideMenu.LanguageSet;
 
            
 

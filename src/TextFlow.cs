@@ -119,7 +119,7 @@ public class TextFlow : MonoBehaviour {
 			{
 				// Reveal only runs in the two PC motion modes.
 				if(StatusTextEffect.eMotionMode == eMotionMode.Pc || StatusTextEffect.eMotionMode == eMotionMode.PopUpPc)
-				StartCoroutine(IncreaseDemensionsWidth(CurrentTextObj));
+				StartCoroutine(IncreaseDimensionsWidth(CurrentTextObj));
 			}
 
 
@@ -219,7 +219,7 @@ public class TextFlow : MonoBehaviour {
 		}
 	}
 
-	IEnumerator IncreaseDemensionsWidth(GameObject TextObj) { //순수 텍스트가 표시되는 시간
+	IEnumerator IncreaseDimensionsWidth(GameObject TextObj) { //순수 텍스트가 표시되는 시간
 
 
 
@@ -234,7 +234,7 @@ public class TextFlow : MonoBehaviour {
 		yield return null;
 		if(red.width <= black.width)
 		{
-			StartCoroutine(IncreaseDemensionsWidth(TextObj));
+			StartCoroutine(IncreaseDimensionsWidth(TextObj));
 		}
 
 		else if(red.width >= black.width && tFlow.TextPart2)
@@ -246,14 +246,14 @@ public class TextFlow : MonoBehaviour {
 
 	}
 
-	IEnumerator IncreaseSubDemensionsWidth() { //순수 텍스트가 표시되는 시간
+	IEnumerator IncreaseSubDimensionsWidth() { //순수 텍스트가 표시되는 시간
 
 			TextPart2.transform.Find("Red").GetComponent<UILabel>().width += 30;
 			
 			yield return null;
 			if(TextPart2.transform.Find("Red").GetComponent<UILabel>().width < TextPart2.transform.Find("Black").GetComponent<UILabel>().width)
 			{
-					StartCoroutine(IncreaseSubDemensionsWidth());
+					StartCoroutine(IncreaseSubDimensionsWidth());
 			}
 
 	}

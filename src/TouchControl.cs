@@ -61,7 +61,7 @@ public class TouchControl : MonoBehaviour {
 	float nextTwoFingerDrag;
 	float Pinch;
 	
-	bool DontLeftClcik;
+	bool DontLeftClick;
 	bool DontRightClick;
 
 	void Start ()
@@ -92,7 +92,7 @@ public class TouchControl : MonoBehaviour {
 	{
 		if(Time.time < nextDragTime) return;
 
-		if(DontLeftClcik)
+		if(DontLeftClick)
 		{ 
 			return;
 		}		
