@@ -204,33 +204,33 @@ public class InnerEffect : MonoBehaviour {
 					{
 						PanelSize = 300;	
 					}
-					int TestSize = 0;
+					int TextHeight = 0;
 					// Chinese content uses the English label height, matching ContentLanguage
 					// falling back to English.
 					if(L_SideMenu.LanguageSet == "kor")
 					{
-						TestSize = SelectBtn.KorRed.height;	
+						TextHeight = SelectBtn.KorRed.height;	
 					}
 					if(L_SideMenu.LanguageSet == "eng")
 					{
-						TestSize = SelectBtn.EngRed.height;	
+						TextHeight = SelectBtn.EngRed.height;	
 					}
 					if(L_SideMenu.LanguageSet == "chn")
 					{
-						TestSize = SelectBtn.EngRed.height;	
+						TextHeight = SelectBtn.EngRed.height;	
 					}
-					if(TestSize <= PanelSize)
+					if(TextHeight <= PanelSize)
 					{
 						SpringPanel.Begin(SelectBtn.KorRed.transform.parent.GetComponent<UIPanel>().cachedGameObject, new Vector3(-548,-640,0), 4);
 					}
 					
-					if(TestSize > PanelSize)
+					if(TextHeight > PanelSize)
 					{
 						// Negative when the text outgrows the panel, so the spring target moves up
 						// by the overflow, e.g. height 900 in a 750 panel gives -640 + 150 = -490.
-						float TestSps = PanelSize-TestSize;
-					print(PanelSize+" : "+TestSize);
-						SpringPanel.Begin(SelectBtn.KorRed.transform.parent.GetComponent<UIPanel>().cachedGameObject, new Vector3(-548,-640-TestSps,0), 4);
+						float TextSpace = PanelSize-TextHeight;
+					print(PanelSize+" : "+TextHeight);
+						SpringPanel.Begin(SelectBtn.KorRed.transform.parent.GetComponent<UIPanel>().cachedGameObject, new Vector3(-548,-640-TextSpace,0), 4);
 					}
 					
 					SelectBtn.OriginRed.text = SelectBtn.OriginRed.text + SelectBtn.TextOrigin.text.Split('$')[SelectBtn.TextNo];
@@ -240,8 +240,8 @@ public class InnerEffect : MonoBehaviour {
 					}
 					if(SelectBtn.OriginRed.height > PanelSize)
 					{
-						float OSps = PanelSize-SelectBtn.OriginRed.height ;
-						SpringPanel.Begin(SelectBtn.OriginRed.transform.parent.GetComponent<UIPanel>().cachedGameObject, new Vector3(270,-640-OSps,0), 4);
+						float OriginSpace = PanelSize-SelectBtn.OriginRed.height ;
+						SpringPanel.Begin(SelectBtn.OriginRed.transform.parent.GetComponent<UIPanel>().cachedGameObject, new Vector3(270,-640-OriginSpace,0), 4);
 					}
 					SelectBtn.TextNo++;					
 				}

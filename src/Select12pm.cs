@@ -75,39 +75,39 @@ public class Select12pm : MonoBehaviour
 	/// </summary>
 	public void Set12pm()
 	{
-		GameObject[] tempObj = GameObject.FindGameObjectsWithTag("12pm");
+		GameObject[] pmObjs = GameObject.FindGameObjectsWithTag("12pm");
 
-		foreach(GameObject temp in tempObj)
+		foreach(GameObject temp in pmObjs)
 		{
 			temp.SetActive(false);
 		}
 
-		GameObject[] tempObj2 = GameObject.FindGameObjectsWithTag("12dm");
+		GameObject[] dmObjs = GameObject.FindGameObjectsWithTag("12dm");
 		
-		foreach(GameObject temp in tempObj2)
+		foreach(GameObject temp in dmObjs)
 		{
 			temp.SetActive(false);
 		}
 
-		GameObject[] tempObj3 = GameObject.FindGameObjectsWithTag("8ex");
+		GameObject[] exObjs = GameObject.FindGameObjectsWithTag("8ex");
 		
-		foreach(GameObject temp in tempObj3)
+		foreach(GameObject temp in exObjs)
 		{
 			temp.SetActive(false);
 		}
 
 		// Disabled objects are not found by FindGameObjectsWithTag, so only panels currently shown
 		// are hidden here.
-		GameObject[] tempObjs4 = GameObject.FindGameObjectsWithTag("TextContent");
+		GameObject[] textPanels = GameObject.FindGameObjectsWithTag("TextContent");
 		
-		foreach(GameObject temp in tempObjs4)
+		foreach(GameObject temp in textPanels)
 		{
 			temp.SetActive(false);
 		}
 
-		GameObject[] tempObjs5 = GameObject.FindGameObjectsWithTag("OriginTextPanel");
+		GameObject[] originPanels = GameObject.FindGameObjectsWithTag("OriginTextPanel");
 		
-		foreach(GameObject temp in tempObjs5)
+		foreach(GameObject temp in originPanels)
 		{
 			temp.SetActive(false);
 		}
@@ -120,9 +120,9 @@ public class Select12pm : MonoBehaviour
 		OriginRed.text = string.Empty;
 
 
-		GameObject[] tempObj4 = GameObject.FindGameObjectsWithTag("MultiBtn");
+		GameObject[] multiBtns = GameObject.FindGameObjectsWithTag("MultiBtn");
 		
-		foreach(GameObject temp in tempObj4)
+		foreach(GameObject temp in multiBtns)
 		{
 			temp.transform.Find("Label").GetComponent<UILabel>().color = Color.black;
 			temp.transform.Find("On").gameObject.SetActive(false);
@@ -130,9 +130,9 @@ public class Select12pm : MonoBehaviour
 
 		// Retagging to Untagged means the next call will not find these again; whatever tags them
 		// "Point" must do so each time.
-		GameObject[] tempObj5 = GameObject.FindGameObjectsWithTag("Point");
+		GameObject[] points = GameObject.FindGameObjectsWithTag("Point");
 		
-		foreach(GameObject temp in tempObj5)
+		foreach(GameObject temp in points)
 		{
 			temp.GetComponent<Renderer>().materials[0].SetColor("_RimColor", Color.black);
 			temp.tag = "Untagged";
@@ -164,9 +164,9 @@ public class Select12pm : MonoBehaviour
 			ActivePoint2.SetActive(false);
 		}
 
-		GameObject[] tempObj7 = GameObject.FindGameObjectsWithTag("R_SubTab");
+		GameObject[] subTabs = GameObject.FindGameObjectsWithTag("R_SubTab");
 		
-		foreach(GameObject temp in tempObj7)
+		foreach(GameObject temp in subTabs)
 		{
 			// Every tab found must carry a Select12pm, or GetComponent returns null and this
 			// throws.
