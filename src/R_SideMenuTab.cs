@@ -210,8 +210,8 @@ public class R_SideMenuTab : MonoBehaviour {
 	public void MainTapSpriteChange()
 	{
 		// The multi tab's sprite has no language suffix; every other tab appends
-		// L_SideMenu.LanguageSet, for example SpriteImageName "tab01" with set "_en" gives
-		// "tab01_en".
+		// L_SideMenu.LanguageSet, for example SpriteImageName "tab01" with set "eng" gives
+		// "tab01eng".
 		if(transform.name!="04_multi_Tab")
 		    transform.Find("Background").GetComponent<UISprite>().spriteName = SpriteImageName + L_SideMenu.LanguageSet;
 		
