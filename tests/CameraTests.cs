@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1: TouchControl orbits, pans and zooms the main camera from gesture messages.</summary>
+/// <summary>TouchControl orbits, pans and zooms the main camera from gesture messages.</summary>
 public class CameraTests : Host
 {
 	readonly GameObject rig, mainCamera;

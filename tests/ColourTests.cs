@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J11, J12, J21, J22: colouring body parts and lines, start colours, and fading parts out.</summary>
+/// <summary>Colouring body parts and lines, start colours, and fading parts out.</summary>
 public class ColourTests : Host
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J6: picking meridians in the multi menu, in the mobile (sprite) and PC (label) looks.</summary>
+/// <summary>Picking meridians in the multi menu, in the mobile (sprite) and PC (label) looks.</summary>
 public class MultiMenuTests : Host
 {
 	MultiTabMenu all, title, m1, m2;

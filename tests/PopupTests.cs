@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J10, J14, J15, J18: the info popup's size, the quit and full-version popups, help, and the content scroll.</summary>
+/// <summary>The info popup's size, the quit and full-version popups, help, and the content scroll.</summary>
 public class PopupTests : Host
 {
 	[Fact]

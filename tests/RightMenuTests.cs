@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J5: the right side menu's tabs and sub buttons, and the body's dimming.</summary>
+/// <summary>The right side menu's tabs and sub buttons, and the body's dimming.</summary>
 public class RightMenuTests : Host
 {
 	readonly GameObject meridian, innerEffect, effectChild, body;

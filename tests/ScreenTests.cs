@@ -3,7 +3,7 @@ using UnityEngine;
 using Vectrosity;
 using Xunit;
 
-/// <summary>J13 drawing, J16 loading, J17 layout, J20 look-at, J23 scroll bounds.</summary>
+/// <summary>Drawing, loading, layout, look-at and scroll bounds.</summary>
 public class ScreenTests : Host
 {
 	DrawLine Drawer()

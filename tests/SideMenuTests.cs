@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J2–J4: the left side menu's toggles, language and text level.</summary>
+/// <summary>The left side menu's toggles, language and text level.</summary>
 public class SideMenuTests : Host
 {
 	L_SideMenu Menu(string name, bool pc = false, string sprite = "")

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J9: a text line's reveal and scroll; J19: markers looping along a path.</summary>
+/// <summary>A text line's reveal and scroll, and markers looping along a path.</summary>
 public class TextAndPathTests : Host
 {
 	GameObject dragCamera, scroll;
