@@ -31,7 +31,7 @@ public class LoadingScene : MonoBehaviour
 	{
 		// Loads the scene at build index 1; the scene switches once loading finishes, which ends
 		// this object and its coroutine.
-		AsyncOperation async = Application.LoadLevelAsync (1);
+		Application.LoadLevelAsync (1);
 
 		while (true)
 		{

@@ -176,11 +176,11 @@ public class MultiTabMenu : MonoBehaviour
     {
         if (PC_UI == true)
         {
-            var GetMultiBtn = this.transform.parent.GetComponentsInChildren<MultiTabMenu>();
-            foreach (var GMB in GetMultiBtn)
+            var SiblingBtns = this.transform.parent.GetComponentsInChildren<MultiTabMenu>();
+            foreach (var SBtn in SiblingBtns)
             {
                 // The first unselected sibling turns the title off and stops the scan early.
-                if (!GMB.SelectedCheck)
+                if (!SBtn.SelectedCheck)
                 {
                     TitleBtn.transform.Find("On").gameObject.SetActive(false);
                     TitleBtn.transform.Find("Label").GetComponent<UILabel>().color = Color.black;
@@ -231,10 +231,10 @@ public class MultiTabMenu : MonoBehaviour
         else
         {
             var TitleNameBtn = (TitleBtn.transform.Find("name").GetComponent<UISprite>().spriteName).Split('_');
-            var GetMultiBtn = this.transform.parent.GetComponentsInChildren<MultiTabMenu>();
-            foreach (var GMB in GetMultiBtn)
+            var SiblingBtns = this.transform.parent.GetComponentsInChildren<MultiTabMenu>();
+            foreach (var SBtn in SiblingBtns)
             {
-                if (!GMB.SelectedCheck)
+                if (!SBtn.SelectedCheck)
                 {
                     TitleBtn.GetComponent<UISprite>().spriteName = "M_back_off";
                     TitleBtn.transform.Find("name").gameObject.GetComponent<UISprite>().spriteName = TitleNameBtn[0] +"_"+ TitleNameBtn[1] +"_"+TitleNameBtn[2]+ "_off_" + L_SideMenu.LanguageSet;
